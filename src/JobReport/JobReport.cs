@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using ATSIICore;
 using ATSIICore.Data;
 using ATSIICore.JobList;
@@ -101,6 +103,30 @@ namespace JobReport
             public void TestGetName()
             {
                 Assert.AreEqual("Job Report", m_report.GetName());
+            }
+
+            [Test]
+            public void TestRun()
+            {
+                DBJobInformationDataSource.Rows.Clear();
+                DBJobInformationDataSource.Rows.Add(new JobInformationRow(1, true, "Brochure", "ISO12647-2"));
+                DBJobInformationDataSource.Rows.Add(new JobInformationRow(2, true, "Flyer", "ISO12647-2"));
+                File.Delete("JobReport.xml");
+                m_report.Run(null);
+                var document = new XmlDocument();
+                document.Load("JobReport.xml");
+                XmlNodeList jobNames = document.SelectNodes("/Reports/JobReport/JobName");
+                Assert.AreEqual(2, jobNames.Count);
+                Assert.AreEqual("Brochure", jobNames[0].InnerText);
+                Assert.AreEqual("Flyer", jobNames[1].InnerText);
+            }
+
+            [Test]
+            public void TestRunCatchesError()
+            {
+                DBJobInformationDataSource.Rows.Clear();
+                DBJobInformationDataSource.Rows.Add(new JobInformationRow(1, false, "Brochure", "GRACoL"));
+                Assert.DoesNotThrow(() => m_report.Run(null));
             }
         }
 

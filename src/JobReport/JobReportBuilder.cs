@@ -2,6 +2,7 @@ using System.Xml;
 using ATSIICore;
 using ATSIICore.Report;
 using GenericGUI;
+using NUnit.Framework;
 using Report;
 using XRite.Collections;
 using XRite.Localization;
@@ -72,5 +73,36 @@ namespace JobReport
                 backElement.AppendChild(helper.GenerateColorsElement(jobId, attributes, frontRow.IDEParams, false));
             }
         }
+
+        #region TestCase
+
+        [TestFixture]
+        public class JobReportBuilderTest
+        {
+            [Test]
+            public void TestGenerateReport()
+            {
+                DBJobInformationDataSource.Rows.Clear();
+                DBJobInformationDataSource.Rows.Add(new JobInformationRow(1, true, "Flyer", "ISO12647-2"));
+                DBJobInformationDataSource.Rows.Add(new JobInformationRow(2, true, "Brochure", "ISO12647-2"));
+                DBJobInformationDataSource.Rows.Add(new JobInformationRow(2, false, "Brochure", "GRACoL"));
+                var attributes = new Set();
+                attributes.Add(EAttributeType.solid);
+                IReportBuilder builder = new JobReportBuilderFactory(new ResourceBundleJobReport())
+                    .CreateReportBuilder("JobReport", new DBJobInformationDataSource(), null, new XmlDocument());
+                XmlElement frontOnly = builder.GenerateReport(1, attributes);
+                Assert.AreEqual("Job Report", frontOnly["JobReport_text"].InnerText);
+                Assert.AreEqual("Job Summary", frontOnly["JobSummary_text"].InnerText);
+                Assert.AreEqual("Flyer", frontOnly["JobName"].InnerText);
+                Assert.IsNotNull(frontOnly["Front"]["Colors"]);
+                Assert.IsNull(frontOnly["Back"]);
+                XmlElement back = builder.GenerateReport(2, attributes)["Back"];
+                Assert.AreEqual("GRACoL", back.InnerText);
+                Assert.AreEqual("ISO12647-2", back["Colors"].GetAttribute("IDEParams"));
+                Assert.IsNotNull(back["Colors"]["solid"]);
+            }
+        }
+
+        #endregion
     }
 }

@@ -1,3 +1,4 @@
+using NUnit.Framework;
 using XRite.Localization;
 
 namespace JobReport
@@ -32,5 +33,21 @@ namespace JobReport
         {
             return base.KeyExists(key);
         }
+
+        #region TestCase
+
+        [TestFixture]
+        public class ResourceBundleJobReportTest
+        {
+            [Test]
+            public void TestKeyExists()
+            {
+                IResourceBundle resources = new ResourceBundleJobReport();
+                Assert.IsTrue(resources.KeyExists("Job Summary"));
+                Assert.IsFalse(resources.KeyExists("Job Details"));
+            }
+        }
+
+        #endregion
     }
 }
