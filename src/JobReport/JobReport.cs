@@ -52,7 +52,7 @@ namespace JobReport
 
                 var jobDataSourceFactory = new JobDataSourceFactory();
                 var reportGenerator = new ReportGenerator("JobReport");
-                var reportConrtrollerHelper = new ReportControllerHelper(iniFileFactory, "JobReport.ini");
+                var reportControllerHelper = new ReportControllerHelper(iniFileFactory, "JobReport.ini");
                 var reportDataSourceFactory = new ReportDataSourceFactory();
                 var jobReportBuilderFactory = new JobReportBuilderFactory(resourceBundle);
                 var attributeSets = new Dictionary<EAttributeType, bool>();
@@ -76,7 +76,7 @@ namespace JobReport
                 var jobLocker = new JobLocker(jobDataSource, waitDialogShower);
 
                 new StandardsReportController(frmJobChooser, jobDataSource, FileFinder.GetReportStylesFullPath(),
-                                              reportGenerator, reportConrtrollerHelper, reportDataSourceFactory,
+                                              reportGenerator, reportControllerHelper, reportDataSourceFactory,
                                               jobReportBuilderFactory, attributeSets,
                                               reportOptionsDialogShower, reportDensityOnlyController, waitDialogShower, jobLocker).Run();
             }
