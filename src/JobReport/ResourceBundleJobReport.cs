@@ -26,7 +26,7 @@ namespace JobReport
 
         public string GetTranslatedString(string key)
         {
-            return (GetResourceBundle().GetString(key));
+            return GetResourceBundle().GetString(key);
         }
 
         bool IResourceBundle.KeyExists(string key)
